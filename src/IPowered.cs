@@ -1,0 +1,6 @@
+public interface IPowered {
+    /// <summary>
+    /// The energy store this object draws from.
+    /// </summary>
+    IEnergySource Energy { get; }
+}

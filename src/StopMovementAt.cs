@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class StopMovementAt : MonoBehaviour
+{
+    public float distance = 100;
+
+    // Update is called once per frame
+    void LateUpdate()
+    {
+        // LateUpdate runs after ConstantMover's Update, so an overshoot is clamped before
+        // rendering.
+        if (transform.position.x >= distance)
+        {
+            transform.position = new Vector3(distance, 0, 0);
+            GetComponent<ConstantMover>().speed = 0;
+            enabled = false;
+        }
+    }
+}
