@@ -1,7 +1,5 @@
 using UnityEngine;
 
-public delegate void EnergyChanged(IEnergyStateNotifier sender, float oldEnergy);
-
 public class Energy : MonoBehaviour, IEnergySource, IChargable, IEnergyStateNotifier
 {
     public float energy = 100f;
