@@ -3,11 +3,10 @@ using Xunit;
 
 public class BossTests : Layout
 {
-    [Fact]
-    public void BossWaitsChargesFiresInTurnAndDiesWithItsTimeBonus()
+    static BossController Boss()
     {
         var boss = Obj("Boss", 0, 10);
-        var damagable = Add<Damagable>(boss);
+        Add<Damagable>(boss);
         Add<HealthDrainer>(boss, d => d.dps = 4);
         var fader = Add<TintFader>(Obj("Water"), f => { f.color2 = Color.black; f.sRenderer = Add<SpriteRenderer>(f.gameObject); });
         Add<WaterFouler>(boss, w => { w.faders = new[] { fader }; w.foulRate = 0.1f; });
@@ -18,7 +17,7 @@ public class BossTests : Layout
         Engine.KeepOut(oil);
         var launcher = Obj("Launcher", 0, 0, boss);
         launcher.transform.localRotation = Quaternion.Euler(0, 0, 90);
-        var controller = Add<BossController>(boss, c =>
+        return Add<BossController>(boss, c =>
         {
             c.rotators = new[] { Add<CamRotator>(Obj("Rotator", 0, 0, boss), r => r.maxRotation = 20) };
             c.mouth = Add<MouthController>(Obj("Mouth", 0, 0, boss), m => { m.openPosition = 30; m.changeSpeed = 0.5f; });
@@ -28,6 +27,15 @@ public class BossTests : Layout
             c.healthMeter.SetActive(false);
             c.deathTriggers = new Triggerable[] { Add<AddScoreOnTrigger>(boss, t => t.type = "boss") };
         });
+    }
+
+    [Fact]
+    public void BossWaitsChargesFiresInTurnAndDiesWithItsTimeBonus()
+    {
+        var controller = Boss();
+        var boss = controller.gameObject;
+        var damagable = boss.GetComponent<Damagable>();
+        var fader = boss.GetComponent<WaterFouler>().faders[0];
         int Vents() => System.Array.FindAll(controller.oilVents, v => v.activeSelf).Length;
 
         Engine.Run(11.5f, 0.0625f);
@@ -66,5 +74,17 @@ public class BossTests : Layout
         Assert.Equal(-14, boss.transform.position.y, 3);
         Assert.Equal(1, ScoreKeeper.Instance.TargetsScored("boss"));
         Assert.True(controller.rotators[0].enabled);
+    }
+
+    [Fact]
+    public void TheTimeBonusNeverFallsBelowZero()
+    {
+        var controller = Boss();
+        controller.lossPerSecond = 1000;
+        Engine.Run(16, 0.0625f);
+
+        controller.GetComponent<Damagable>().ApplyDamage(100);
+
+        Assert.Equal(0, ScoreKeeper.Instance.BonusScore);
     }
 }
