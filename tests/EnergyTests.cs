@@ -58,6 +58,9 @@ public class EnergyTests : Layout
         energy.Consume(50);
         energy.Charge(50);
         Assert.Equal(1, Logged("Sound: full"));
+        energy.Consume(100);
+        energy.Charge(100);
+        Assert.Equal(2, Logged("Sound: full"));
     }
 
     [Fact]
