@@ -28,18 +28,14 @@ namespace UnityEngine
         public static void Destroy(Object obj) => Destroy(obj, 0);
         public static void Destroy(Object obj, float t) => Engine.destroys.Add((obj, Engine.time + t));
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            Transform from = original is Component c ? c.transform : ((GameObject)(Object)original).transform;
-            return Instantiate(original, from.position, from.rotation);
-        }
+        public static GameObject Instantiate(GameObject original) =>
+            Instantiate(original, original.transform.position, original.transform.rotation);
 
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
-            T copy = Instantiate(original, null);
-            Transform root = copy is Component c ? c.transform : ((GameObject)(Object)copy).transform;
-            root.position = position;
-            root.rotation = rotation;
+            GameObject copy = Instantiate(original, null);
+            copy.transform.position = position;
+            copy.transform.rotation = rotation;
             return copy;
         }
 
@@ -47,11 +43,10 @@ namespace UnityEngine
         /// Copies the object's whole hierarchy under parent, keeping its local place. Fields that
         /// point inside the hierarchy point at the copies.
         /// </summary>
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
+        public static GameObject Instantiate(GameObject original, Transform parent)
         {
-            GameObject source = original is Component c ? c.gameObject : (GameObject)(Object)original;
             var map = new Dictionary<Object, Object>();
-            GameObject copy = CopyObjects(source, map);
+            GameObject copy = CopyObjects(original, map);
             copy.transform.Attach(parent);
             foreach (var pair in map)
             {
@@ -60,7 +55,7 @@ namespace UnityEngine
                     CopyFields(from, (Component)pair.Value, map);
                 }
             }
-            return (T)map[original];
+            return copy;
         }
 
         static GameObject CopyObjects(GameObject source, Dictionary<Object, Object> map)
