@@ -135,11 +135,9 @@ namespace UnityEngine
             Each("Update");
             foreach (var routine in routines.ToArray())
             {
-                if (!Live(routine.owner.gameObject) || routine.owner.destroyed)
-                {
-                    routines.Remove(routine);
-                }
-                else if (frameCount >= routine.resumeFrame && time >= routine.resumeAt - Epsilon && !Step(routine))
+                // A destroyed or deactivated owner's routines stop.
+                if (routine.owner.destroyed || !Live(routine.owner.gameObject)
+                    || frameCount >= routine.resumeFrame && time >= routine.resumeAt - Epsilon && !Step(routine))
                 {
                     routines.Remove(routine);
                 }
