@@ -97,7 +97,7 @@ public static class Program
 
     static AudioClip Clip(string name) => new AudioClip { name = name };
 
-    static void Camera()
+    static void MainCamera()
     {
         var camera = Obj("Main Camera", 0, 5);
         camera.tag = "MainCamera";
@@ -149,7 +149,7 @@ public static class Program
         spawner.strikeNotifier = bird;
         spawner.tornadoPrefab = tornado;
         spawner.strikesToSpawn = 2;
-        Camera();
+        MainCamera();
 
         Damagable(-0.5f, 3);
         Damagable(-6.5f, 3);
@@ -164,8 +164,9 @@ public static class Program
         restorable.AddComponent<PlaySoundOnHeal>().healSound = Clip("healed");
 
         var charger = Obj("Energy Charger", 8, 5);
-        charger.AddComponent<BoxCollider2D>().isTrigger = true;
-        charger.GetComponent<BoxCollider2D>().size = new Vector2(4, 4);
+        var zone = charger.AddComponent<BoxCollider2D>();
+        zone.isTrigger = true;
+        zone.size = new Vector2(4, 4);
         charger.AddComponent<EnergyCharger>().chargeRate = 20;
 
         Calculator();
@@ -201,7 +202,7 @@ public static class Program
     {
         scene = "Score";
         bird = null;
-        Camera();
+        MainCamera();
         Obj("Level Banker").AddComponent<ResetScoreOnLevelChange>();
         Calculator();
         var icons = Obj("Icons").AddComponent<SpawnIconsFromScore>();
@@ -232,7 +233,7 @@ public static class Program
     static void End()
     {
         scene = "End";
-        Camera();
+        MainCamera();
         finalText = Obj("Final Text").AddComponent<TextMesh>();
         finalText.gameObject.AddComponent<SetFinalScore>().text = finalText;
     }
