@@ -17,6 +17,7 @@ public class ActivateOnDamage : MonoBehaviour
 
 	void Damagable_OnDamaged(IDamagable arg1, float arg2)
 	{
+		StopAllCoroutines();
 		StartCoroutine(TempActivation());
 	}
 

@@ -70,6 +70,15 @@ public class DamageTests : Layout
         Assert.True(glow.enabled);
         Engine.Run(0.6f);
         Assert.False(glow.enabled);
+
+        // A second hit keeps it on for duration after that hit.
+        damagable.ApplyDamage(5);
+        Engine.Run(0.5f);
+        damagable.ApplyDamage(5);
+        Engine.Run(0.6f);
+        Assert.True(glow.enabled);
+        Engine.Run(0.5f);
+        Assert.False(glow.enabled);
     }
 
     [Fact]

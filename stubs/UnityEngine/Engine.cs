@@ -135,8 +135,8 @@ namespace UnityEngine
             Each("Update");
             foreach (var routine in routines.ToArray())
             {
-                // A destroyed or deactivated owner's routines stop.
-                if (routine.owner.destroyed || !Live(routine.owner.gameObject)
+                // A stopped routine, and a destroyed or deactivated owner's routines, stop.
+                if (!routines.Contains(routine) || routine.owner.destroyed || !Live(routine.owner.gameObject)
                     || frameCount >= routine.resumeFrame && time >= routine.resumeAt - Epsilon && !Step(routine))
                 {
                     routines.Remove(routine);
@@ -163,6 +163,8 @@ namespace UnityEngine
                 routines.Add(routine);
             }
         }
+
+        internal static void StopCoroutines(Component owner) => routines.RemoveAll(r => r.owner == owner);
 
         // Runs the routine to its next yield; false once it has ended.
         static bool Step(Routine routine)

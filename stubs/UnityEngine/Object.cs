@@ -185,6 +185,8 @@ namespace UnityEngine
     {
         public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
+        public void StopAllCoroutines() => Engine.StopCoroutines(this);
+
         public void Invoke(string methodName, float time) => StartCoroutine(InvokeAfter(methodName, time));
 
         IEnumerator InvokeAfter(string methodName, float time)
