@@ -20,9 +20,8 @@ public class Energy : MonoBehaviour, IEnergySource, IChargable, IEnergyStateNoti
         }
         if (oldEnergy != energy )
         {
-            // Raised only on a real change. The event is invoked directly, so a listener must be
-            // attached.
-            OnEnergyChanged(this, oldEnergy);
+            // Raised only on a real change.
+            OnEnergyChanged?.Invoke(this, oldEnergy);
         }
         return consumed;
     }
@@ -44,7 +43,7 @@ public class Energy : MonoBehaviour, IEnergySource, IChargable, IEnergyStateNoti
         }
         if (oldEnergy != energy)
         {
-            OnEnergyChanged(this, oldEnergy);
+            OnEnergyChanged?.Invoke(this, oldEnergy);
         }
     }
 

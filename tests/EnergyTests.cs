@@ -61,6 +61,12 @@ public class EnergyTests : Layout
         energy.Consume(100);
         energy.Charge(100);
         Assert.Equal(2, Logged("Sound: full"));
+
+        // With no listener a change raises nothing.
+        var battery = Add<Energy>(Obj("Battery"));
+        Assert.Equal(10, battery.Consume(10));
+        battery.Charge(5);
+        Assert.Equal(95, battery.energy);
     }
 
     [Fact]
