@@ -65,12 +65,15 @@ public class ScoreKeeper
     }
 
     /// <summary>
-    /// Recomputes first, so the current calculator is used. Each call adds score plus bonus again,
-    /// so calling twice counts the level twice.
+    /// Recomputes first when a calculator is registered, so the current one is used; else the cached
+    /// score stands. Each call adds score plus bonus again, so calling twice counts the level twice.
     /// </summary>
     public void AddFinalScore()
     {
-        UpdateScore();
+        if (ScoreCalculator != null)
+        {
+            UpdateScore();
+        }
         FinalScore += Score + BonusScore;
         Debug.Log("Final Score updated to " + FinalScore);
     }

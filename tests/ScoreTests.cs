@@ -44,8 +44,9 @@ public class ScoreTests : Layout
         Engine.AddScene("Score", () =>
         {
             Camera();
-            Add<ResetScoreOnLevelChange>(Obj("Banker"));
+            // The calculator is destroyed first and the level is banked all the same.
             Calculator();
+            Add<ResetScoreOnLevelChange>(Obj("Banker"));
             bonus = Text<ShowBonusScore>();
             Add<ScoreResultAudio>(Obj("Result"), r => { r.restorationCue = Clip("restoration"); r.holahCue = Clip("holah"); });
             next = Loader("End");
