@@ -11,7 +11,7 @@ public class StopMovementAt : MonoBehaviour
         // rendering.
         if (transform.position.x >= distance)
         {
-            transform.position = new Vector3(distance, 0, 0);
+            transform.position = new Vector3(distance, transform.position.y, transform.position.z);
             GetComponent<ConstantMover>().speed = 0;
             enabled = false;
         }
