@@ -21,7 +21,7 @@ public class OilLauncher : MonoBehaviour
 
 	void Fire()
 	{
-		var newOil = GameObject.Instantiate(this.prefab, this.transform.position, this.transform.rotation) as GameObject;
+		var newOil = GameObject.Instantiate(this.prefab, this.transform.position, this.transform.rotation);
 		var rigidbody = newOil.GetComponent<Rigidbody2D>();
 		// Oil launches along the launcher's local right axis.
 		rigidbody.velocity = this.transform.right * this.initialSpeed;
