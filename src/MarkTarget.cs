@@ -29,25 +29,25 @@ public class MarkTarget : MonoBehaviour
 
 		// Only colliders with a DamagableLightningTarget count, and one of them is picked at
 		// random.
-		var validColliders = new List<DamagableLightningTarget>();
+		var validTargets = new List<DamagableLightningTarget>();
 		foreach(var col in colliders)
 		{
 			var target = col.GetComponent<DamagableLightningTarget>();
 			if (target != null)
 			{
-				validColliders.Add(target);
+				validTargets.Add(target);
 			}
 		}
 
-		if (validColliders.Count == 0)
+		if (validTargets.Count == 0)
 		{
 			return;
 		}
-		var targetClass = validColliders[Random.Range(0, validColliders.Count)];
+		var chosenTarget = validTargets[Random.Range(0, validTargets.Count)];
 
 		// The bolt starts at this object's height above the target, jittered up to 5 units in x
 		// and 2 in y, and ends at the target.
-		Vector3 boltTarget = targetClass.transform.position;
+		Vector3 boltTarget = chosenTarget.transform.position;
 		boltTarget.y = this.transform.position.y;
 		Vector3 delta = Random.insideUnitSphere;
 		delta.z = 0;
@@ -56,7 +56,7 @@ public class MarkTarget : MonoBehaviour
 		boltTarget += delta;
 
 
-		lightning.Trigger(boltTarget, targetClass.transform.position);
+		lightning.Trigger(boltTarget, chosenTarget.transform.position);
 	}
 
 }
