@@ -15,7 +15,7 @@ public class ActivateOnDamage : MonoBehaviour
 		damagable.OnDamaged += Damagable_OnDamaged;	
 	}
 
-	void Damagable_OnDamaged(IDamagable arg1, float arg2)
+	void Damagable_OnDamaged(IDamagable obj, float oldAmount)
 	{
 		StopAllCoroutines();
 		StartCoroutine(TempActivation());

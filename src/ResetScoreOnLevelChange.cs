@@ -19,10 +19,10 @@ public class ResetScoreOnLevelChange : MonoBehaviour
         SceneManager.activeSceneChanged -= SceneManager_activeSceneChanged;
     }
 
-    private void SceneManager_activeSceneChanged(Scene arg0, Scene arg1)
+    private void SceneManager_activeSceneChanged(Scene oldScene, Scene newScene)
     {
         // Entering the main menu wipes the running final score.
-        if (arg1.name == "MainMenu" )
+        if (newScene.name == "MainMenu" )
         {
             ScoreKeeper.Instance.ClearFinalScore();
         }
